@@ -17,6 +17,16 @@ internal sealed class ArticleTitleFetcher
         // and Game use their own.
         suffix = StringDecoder.DecodeString(626472384);
     }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
+    }
 }
 
 
@@ -30,6 +40,16 @@ internal sealed class SongTitleFetcher
     {
         url = address;
         suffix = StringDecoder.DecodeString(626472384);
+    }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
     }
 }
 
@@ -45,6 +65,16 @@ internal sealed class VideoTitleFetcher
         url = address;
         suffix = StringDecoder.DecodeString(626472945);
     }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
+    }
 }
 
 
@@ -58,6 +88,16 @@ internal sealed class BookTitleFetcher
     {
         url = address;
         suffix = StringDecoder.DecodeString(626472384);
+    }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
     }
 }
 
@@ -73,6 +113,16 @@ internal sealed class GameTitleFetcher
         url = address;
         suffix = StringDecoder.DecodeString(626472863);
     }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
+    }
 }
 
 
@@ -86,6 +136,57 @@ internal sealed class ComicTitleFetcher
     {
         url = address;
         suffix = StringDecoder.DecodeString(626472384);
+    }
+
+    public string GetTitle()
+    {
+        return PageCut.Name(url, suffix);
+    }
+
+    public string GetUrl()
+    {
+        return PageCut.MediaUrl(url, suffix);
+    }
+}
+
+/// <summary>
+/// The two cuts that the title fetchers above and the page scrapers share. Each call downloads
+/// the page again, and any failure gives an empty string.
+/// </summary>
+internal static class PageCut
+{
+    /// <summary>
+    /// The cleaned title that NewsTitleFetcher.GetTitle cuts, with the caller's suffix in place of
+    /// the one that NewsTitleFetcher adds.
+    /// </summary>
+    public static string Name(string url, string suffix)
+    {
+        string name = new NewsTitleFetcher(url).GetTitle();
+        if (name == string.Empty)
+        {
+            return name;
+        }
+        return name.Substring(0, name.Length - StringDecoder.DecodeString(626472384).Length) + suffix;
+    }
+
+    /// <summary>
+    /// The media address: from the last address start before the first hit of the suffix, up to
+    /// and including the suffix. A missing suffix or start throws, and the result is empty.
+    /// </summary>
+    public static string MediaUrl(string url, string suffix)
+    {
+        try
+        {
+            net.Http http = new net.Http();
+            string source = http.SourceFromHttp(url);
+            int end = source.IndexOf(suffix) + suffix.Length;
+            int start = source.LastIndexOf(StringDecoder.DecodeString(626472333), end - suffix.Length);
+            return source.Substring(start, end - start);
+        }
+        catch
+        {
+        }
+        return string.Empty;
     }
 }
 
