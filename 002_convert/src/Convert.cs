@@ -56,7 +56,7 @@ namespace convert
 			/// <summary>
 			/// Stereo MP3 at 22050 Hz. -y overwrites an existing output file without asking.
 			/// </summary>
-			public void ConvertToMp3(string file)
+			public void _ToMP3(string file)
 			{
 				// Conversion runs only when the stored access code matches. Otherwise the call
 				// returns with no process started and no error.
@@ -85,11 +85,11 @@ namespace convert
 				}
 			}
 
-			public void ConvertToWma(string file)
+			public void _ToWMA(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -wmav2 -vn";
+					string text = " -acodec wmav2 -vn";
 					string text2 = ".wma";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
@@ -105,7 +105,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToWav(string file)
+			public void _ToWAV(string file)
 			{
 				if (password == "WWW")
 				{
@@ -161,7 +161,7 @@ namespace convert
 				return sb.ToString();
 			}
 
-			public void ConvertToAvi(string file)
+			public void _ToAvi(string file)
 			{
 				if (password == "WWW")
 				{
@@ -184,7 +184,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToFlv(string file)
+			public void _ToFLV(string file)
 			{
 				if (password == "WWW")
 				{
@@ -206,7 +206,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToMov(string file)
+			public void _ToMOV(string file)
 			{
 				if (password == "WWW")
 				{
@@ -228,7 +228,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToMp4(string file)
+			public void _ToMP4(string file)
 			{
 				if (password == "WWW")
 				{
@@ -248,7 +248,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToWmv(string file)
+			public void _ToWMV(string file)
 			{
 				if (password == "WWW")
 				{
@@ -319,7 +319,7 @@ namespace convert
 				return sb.ToString();
 			}
 
-			public void ConvertToAvi(string file)
+			public void _ToAvi(string file)
 			{
 				if (password == "WWW")
 				{
@@ -384,7 +384,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToMp4(string file)
+			public void _ToMP4(string file)
 			{
 				if (password == "WWW")
 				{
@@ -404,7 +404,7 @@ namespace convert
 				}
 			}
 
-			public void ConvertToWmv(string file)
+			public void _ToWMV(string file)
 			{
 				if (password == "WWW")
 				{
