@@ -48,7 +48,7 @@ namespace _BRANELIA
 
             //wypelnij olisty typów szukania------------------
 
-            se.SearchEngine serv = new se.SearchEngine();
+            TransitSearch.SearchProvider serv = new TransitSearch.SearchProvider();
 
             foreach (string nazwa in serv.TypList())
             {
@@ -101,7 +101,7 @@ namespace _BRANELIA
         {
             try
             {
-                net.HttpClientHelper http = new net.HttpClientHelper();
+                net.Http http = new net.Http();
 
                 string Result = http.SourceFromHttp(_2hddv4.Info.www);
 
@@ -452,7 +452,7 @@ namespace _BRANELIA
 
                 lstResults.Items.Clear();
 
-                se.SearchEngine serv = new se.SearchEngine();
+                TransitSearch.SearchProvider serv = new TransitSearch.SearchProvider();
 
                 serv.Szukaj(lstResults, cmbType.Text, cmbSource.Text, txtQuery.Text);
 
@@ -479,7 +479,7 @@ namespace _BRANELIA
 
         private void cb_typ_se_list_DropDownClosed(object sender, EventArgs e)
         {
-            se.SearchEngine serv = new se.SearchEngine();
+            TransitSearch.SearchProvider serv = new TransitSearch.SearchProvider();
             cmbSource.Items.Clear();
 
             foreach (string nazwa in serv.WebList(cmbType.Text))
@@ -493,9 +493,9 @@ namespace _BRANELIA
         {
             if (lstResults.SelectedIndex >= 0)
             {
-                se.Add se_add = new se.Add();
+                TransitSearch.Add se_add = new TransitSearch.Add();
 
-                se_add = ((se.Add)lstResults.Items.GetItemAt(lstResults.SelectedIndex));
+                se_add = ((TransitSearch.Add)lstResults.Items.GetItemAt(lstResults.SelectedIndex));
 
                 Window_SE_Info win = new Window_SE_Info(ownerWindow, se_add.Nazwa, se_add.Adres, lstDownloadQueue);
                 win.Topmost = true;
@@ -619,7 +619,7 @@ namespace _BRANELIA
                             try
                             {
 
-                                net.HttpClientHelper http = new net.HttpClientHelper();
+                                net.Http http = new net.Http();
                                 long FileSizeDow = http.FileSize(download.url);
 
                                 var webClient = new WebClient();
@@ -961,7 +961,7 @@ namespace _BRANELIA
         {
             string key_input = txtActivationCode.Text.Trim();
 
-            net.HttpClientHelper _http = new net.HttpClientHelper();
+            net.Http _http = new net.Http();
 
             string result = _http.SourceFromHttp("http://www.portal.example/downloader/check.php?key=" + key_input + "&checknumber=" + Environment.UserName + Environment.MachineName);
 

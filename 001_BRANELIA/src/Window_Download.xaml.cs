@@ -138,7 +138,7 @@ namespace _BRANELIA
 		{
 			try
 			{
-				HttpClientHelper http = new HttpClientHelper();
+				net.Http http = new net.Http();
 				// The expected size comes from a separate request and only feeds the progress
 				// figures.
 				long length = http.FileSize(this.SourceUrl);
