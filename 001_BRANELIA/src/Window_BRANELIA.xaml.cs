@@ -449,6 +449,7 @@ namespace _BRANELIA
                 Window_Wait win = new Window_Wait("Szukam...");
                 win.Show();
                 win.Topmost = true;
+                win.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, new Action(delegate { }));
 
                 lstResults.Items.Clear();
 
@@ -595,13 +596,14 @@ namespace _BRANELIA
             ListView lv_list = _lv_list;
 
             Link serv = new Link("not");
+            ServerEntry[] items = Dispatcher.Invoke(() => lv_list.Items.Cast<ServerEntry>().ToArray());
             
-            for (int i = 0; i < lv_list.Items.Count; i++)
+            for (int i = 0; i < items.Length; i++)
             {
                 ServerEntry item = new ServerEntry();
-                item = (ServerEntry)lv_list.Items[i];
+                item = items[i];
 
-                if (item.Status == "oczekiwanie")
+                if (item.Status == "oczekiwanie" && Dispatcher.Invoke(() => lv_list.Items.Contains(item)))
                 {
                     string adr = serv.TestUrl(item.adres);
 
@@ -622,38 +624,41 @@ namespace _BRANELIA
                                 net.Http http = new net.Http();
                                 long FileSizeDow = http.FileSize(download.url);
 
-                                var webClient = new WebClient();
-                                Stream stream = webClient.OpenRead(download.url);
-                                FileStream fileStream = new FileStream(item.Path, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
-                                int bytesRead = 0;
-                                byte[] buffer = new byte[2048];
-                                while ((bytesRead = stream.Read(buffer, 0, buffer.Length)) > 0)
+                                using (var webClient = new WebClient())
+                                using (Stream stream = webClient.OpenRead(download.url))
+                                using (FileStream fileStream = new FileStream(item.Path, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None))
                                 {
-                                    fileStream.Write(buffer, 0, bytesRead);
+                                    int bytesRead = 0;
+                                    byte[] buffer = new byte[2048];
+                                    while ((bytesRead = stream.Read(buffer, 0, buffer.Length)) > 0)
+                                    {
+                                        fileStream.Write(buffer, 0, bytesRead);
 
-                                    int progres = Convert.ToInt32((fileStream.Length * 100) / FileSizeDow);
-                                    Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { i, progres.ToString() + "%" });
+                                        int progres = Convert.ToInt32((fileStream.Length * 100) / FileSizeDow);
+                                        Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { item, progres.ToString() + "%" });
 
 
+                                    }
+
+                                    fileStream.Close();
+                                    stream.Close();
                                 }
-
-                                fileStream.Close();
-                                stream.Close();
 
                             }
                             catch
                             {
-
+                                Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { item, "błąd" });
+                                continue;
                             }
 
                         }
 
-                        Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { i, "zakończone" });
+                        Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { item, "zakończone" });
 
                     }
                     else
                     {
-                         Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { i, "błąd" });
+                         Dispatcher.Invoke(new DownloadStatusCallback(this.UpdateProgres), new object[] { item, "błąd" });
                     }
                 }
             }
@@ -661,12 +666,9 @@ namespace _BRANELIA
             Dispatcher.Invoke(new DownloadDoneCallback(this.se_thread_end), new object[] { });
         }
 
-        private void UpdateProgres(int index, string progres)
+        private void UpdateProgres(ServerEntry item, string progres)
         {
-            ServerEntry item = new ServerEntry();
-            item = (ServerEntry)lstDownloadQueue.Items[index];
             item.Status = progres;
-            lstDownloadQueue.Items[index] = item;
             lstDownloadQueue.Items.Refresh();
         }
 
@@ -849,15 +851,16 @@ namespace _BRANELIA
         private void convert_list(ListView _list)
         {
             ListView list = _list;
+            ExportOptions[] items = Dispatcher.Invoke(() => list.Items.Cast<ExportOptions>().ToArray());
 
-            for (int i = 0; i < list.Items.Count; i++)
+            for (int i = 0; i < items.Length; i++)
             {
                 ExportOptions item = new ExportOptions();
-                item = (ExportOptions)list.Items[i];
+                item = items[i];
 
-                if (item.Status == "oczekiwanie")
+                if (item.Status == "oczekiwanie" && Dispatcher.Invoke(() => list.Items.Contains(item)))
                 {
-                    Dispatcher.Invoke(new ConvertStatusCallback(this.UpdateTextBox_end), new object[] { i, "w trakcie..." });
+                    Dispatcher.Invoke(new ConvertStatusCallback(this.UpdateTextBox_end), new object[] { item, "w trakcie..." });
 
 
                     switch (Int32.Parse(item.format))
@@ -922,7 +925,7 @@ namespace _BRANELIA
                     }
 
 
-                    Dispatcher.Invoke(new ConvertStatusCallback(this.UpdateTextBox_end), new object[] { i, "zakończone" });
+                    Dispatcher.Invoke(new ConvertStatusCallback(this.UpdateTextBox_end), new object[] { item, "zakończone" });
                 }
             }
 
@@ -931,12 +934,9 @@ namespace _BRANELIA
            
        }
 
-        private void UpdateTextBox_end(int index, string progres)
+        private void UpdateTextBox_end(ExportOptions item, string progres)
         {
-            ExportOptions item = new ExportOptions();
-            item = (ExportOptions)lstConvertQueue.Items[index];
             item.Status = progres;
-            lstConvertQueue.Items[index] = item;
             lstConvertQueue.Items.Refresh();
             
         }
@@ -1071,9 +1071,9 @@ namespace _BRANELIA
          }
 
          private delegate void ConvertDoneCallback();
-         private delegate void ConvertStatusCallback(int index, string progres);
+         private delegate void ConvertStatusCallback(ExportOptions item, string progres);
          private delegate void DownloadDoneCallback();
          private delegate void SetTextCallback(string input);
-         private delegate void DownloadStatusCallback(int index, string progres);
+         private delegate void DownloadStatusCallback(ServerEntry item, string progres);
      }
   }

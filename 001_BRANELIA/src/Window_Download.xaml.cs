@@ -71,13 +71,13 @@ namespace _BRANELIA
 			if (accepted)
 			{
 				this.targetPath = saveFileDialog.FileName;
-				this.downloadThread = new Thread(new ThreadStart(this.DownloadFile));
-				this.downloadThread.Start();
 				// The timer is left disabled here. DownloadFile enables it once the output file is
 				// open.
 				this.speedTimer = new System.Timers.Timer(1000.0);
 				this.speedTimer.Elapsed += this.SpeedTimer_Elapsed;
 				this.speedTimer.Enabled = false;
+				this.downloadThread = new Thread(new ThreadStart(this.DownloadFile));
+				this.downloadThread.Start();
 			}
 			else
 			{
@@ -177,9 +177,14 @@ namespace _BRANELIA
 				}
 				catch
 				{
+					base.Dispatcher.Invoke(new Action(this.ShowError));
 				}
 				this.speedTimer.Enabled = false;
 				this.speedTimer.Dispose();
+			}
+			catch
+			{
+				base.Dispatcher.Invoke(new Action(this.ShowError));
 			}
 			finally
 			{
@@ -201,10 +206,15 @@ namespace _BRANELIA
 			}
 		}
 
+		private void ShowError()
+		{
+			new Window_Info("Błąd pobierania pliku!").Show();
+		}
+
 		private void ReportProgress(long downloaded, long total)
 		{
 			// Integer division, e.g. 1536 of 4096 bytes gives 37. A total of zero throws here, and
-			// the exception reaches the copy loop's catch, which ends the download.
+			// the exception reaches the copy loop's catch, which reports it and ends the download.
 			Window_Download.progressPercent = Convert.ToInt32(downloaded * 100L / total);
 			this.progressBar.Value = (double)Window_Download.progressPercent;
 			this.totalSizeLabel.Content = (total / 1024L).ToString() + StringDecoder.Decode(-1522429442);

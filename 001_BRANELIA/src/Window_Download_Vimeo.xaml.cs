@@ -22,6 +22,8 @@ namespace _BRANELIA
 		/// </summary>
 		private bool downloadFinished = false;
 
+		private bool cancelRequested = false;
+
 		public string SourceUrl = string.Empty;
 
 		private Thread downloadThread;
@@ -58,11 +60,11 @@ namespace _BRANELIA
 			if (accepted)
 			{
 				this.targetPath = saveFileDialog.FileName;
-				this.downloadThread = new Thread(new ThreadStart(this.DownloadFile));
-				this.downloadThread.Start();
 				this.speedTimer = new System.Timers.Timer(1000.0);
 				this.speedTimer.Elapsed += this.SpeedTimer_Elapsed;
 				this.speedTimer.Enabled = false;
+				this.downloadThread = new Thread(new ThreadStart(this.DownloadFile));
+				this.downloadThread.Start();
 			}
 			else
 			{
@@ -109,16 +111,23 @@ namespace _BRANELIA
 		}
 
 		/// <summary>
-		/// The Cancel button and the end-of-download path both come here. Closing the streams first
-		/// makes a pending Read return or fail. The finally block aborts the thread and closes the
-		/// window even if closing a stream throws.
+		/// The Cancel button, the end-of-download path and a failed download all come here. Closing
+		/// the streams that are open makes a pending Read return or fail. The finally block aborts
+		/// the thread and closes the window even if closing a stream throws.
 		/// </summary>
 		private void CancelButton_Click(object sender, RoutedEventArgs e)
 		{
+			this.cancelRequested = true;
 			try
 			{
-				this.fileStream.Close();
-				this.sourceStream.Close();
+				if (this.fileStream != null)
+				{
+					this.fileStream.Close();
+				}
+				if (this.sourceStream != null)
+				{
+					this.sourceStream.Close();
+				}
 			}
 			finally
 			{
@@ -146,6 +155,8 @@ namespace _BRANELIA
 				Stream responseStream = httpWebResponse.GetResponseStream();
 				StreamReader streamReader = new StreamReader(responseStream);
 				string page = streamReader.ReadToEnd();
+				streamReader.Close();
+				httpWebResponse.Close();
 				// Each value is cut from the page between a start marker and an end marker,
 				// skipping a fixed count past where the marker begins (19, 27 and 6 here). If a
 				// marker is absent, IndexOf gives -1, so the start lands at the count minus one.
@@ -200,10 +211,26 @@ namespace _BRANELIA
 					});
 				}
 			}
+			catch
+			{
+				// A failure that Cancel did not cause is reported, and the window closes through
+				// the Cancel path.
+				if (!this.cancelRequested)
+				{
+					this.speedTimer.Enabled = false;
+					base.Dispatcher.BeginInvoke(new Action(this.ShowError));
+				}
+			}
 			finally
 			{
 				this.downloadFinished = true;
 			}
+		}
+
+		private void ShowError()
+		{
+			new Window_Info("Błąd pobierania pliku!").Show();
+			this.CancelButton_Click(null, null);
 		}
 
 		private void ReportProgress(long downloaded, long total)
