@@ -64,6 +64,56 @@ namespace tests
         }
 
         [Theory]
+        [InlineData("626474794", "<title>AC/DC: Back*in \"Black\"?</title>")] // title of a page
+        [InlineData("626474979/626468403", "")]                                // direct link, named by the time
+        public void File_names_hold_no_character_that_a_file_name_cannot(string pattern, string page)
+        {
+            using (LocalServer server = new LocalServer(Encoding.UTF8.GetBytes(page)))
+            {
+                Link link = new Link(StringDecoder.DecodeString(626471700));
+                string address = server.Url + "626474974/" + pattern;
+
+                string name = link.FileName(link.TestUrl(address), address);
+
+                Assert.NotEqual(string.Empty, name);
+                Assert.Equal(-1, name.IndexOfAny("\\/:*?\"<>|".ToCharArray()));
+            }
+        }
+
+        [Theory]
+        [InlineData("626473180")] // title namer
+        [InlineData("626474794")] // title namer with a second page for the address
+        public void Title_tag_with_attributes_gives_no_name(string pattern)
+        {
+            using (LocalServer server = new LocalServer(Encoding.UTF8.GetBytes("<html><title lang=\"pl\">Song</title></html>")))
+            {
+                Link link = new Link(StringDecoder.DecodeString(626471700));
+                string address = server.Url + "626474974/" + pattern;
+
+                Assert.Equal(string.Empty, link.FileName(link.TestUrl(address), address));
+            }
+        }
+
+        [Theory]
+        [InlineData("626474936")] // article pages
+        [InlineData("626474843")] // description pages
+        public void Download_and_FileName_give_the_same_name(string pattern)
+        {
+            const string page = "<html>626472824Żółw626472718 626473660Opis626473543 626473547 626472441 626472333://cdn/clip626472384</html>";
+            using (LocalServer server = new LocalServer(Encoding.UTF8.GetBytes(page)))
+            {
+                Link link = new Link(StringDecoder.DecodeString(626471700));
+                string address = server.Url + "626474974/" + pattern;
+                string site = link.TestUrl(address);
+
+                Link.xlink download = link.Download(site, address);
+
+                Assert.True(download.enable);
+                Assert.Equal(link.FileName(site, address), download.name);
+            }
+        }
+
+        [Theory]
         [InlineData("a626474974626471626")]              // 19 characters: never classified
         [InlineData("http://host/page/626471626/long")]  // no outer pattern
         [InlineData("626474974/626471626/long-enough")]  // outer pattern at index 0 does not count

@@ -24,6 +24,10 @@ class ContentFetcher
 
             string _content = http.SourceFromHttp(_link);
 
+            if (_content.IndexOf("<title>") < 0)
+            {
+                return String.Empty;
+            }
             // Index of <title> + length of <title>
             int i_s = _content.IndexOf("<title>") + 7;
 
@@ -37,10 +41,16 @@ class ContentFetcher
 
             // Replace unsupported characters
             title = FormatString(title);
-            // Only '|' and '?' are replaced here, so names from this class can keep characters
-            // that the other namers strip.
             title = title.Replace('|', ' ');
             title = title.Replace('?', ' ');
+            title = title.Replace(':', ' ');
+            title = title.Replace(';', ' ');
+            title = title.Replace('>', ' ');
+            title = title.Replace('<', ' ');
+            title = title.Replace('*', ' ');
+            title = title.Replace('"', ' ');
+            title = title.Replace('/', ' ');
+            title = title.Replace('\\', ' ');
 
             title += _ext;
 

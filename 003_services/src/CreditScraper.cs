@@ -24,7 +24,8 @@ sealed class CreditScraper
             Http httpc = new Http();
             string s = httpc.SourceFromHttp(c_service);
             string reg;
-            // If the start marker is missing, -1 + 7 = 6 and the slice starts at index 6.
+            // If the start marker is missing, the result is empty.
+            if (s.IndexOf(StringDecoder.DecodeString(626472395)) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626472395)) + 7;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
@@ -38,6 +39,8 @@ sealed class CreditScraper
             reg = reg.Replace('<', ' ');
             reg = reg.Replace('*', ' ');
             reg = reg.Replace('"', ' ');
+            reg = reg.Replace('/', ' ');
+            reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             reg += c_codec;
             return reg;

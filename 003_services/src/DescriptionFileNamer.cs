@@ -25,6 +25,10 @@ class DescriptionFileNamer
 
             string _content = http.SourceFromHttp(_link);
 
+            if (_content.IndexOf("<title>") < 0)
+            {
+                return String.Empty;
+            }
             // Index of <title> + length of <title>
             int i_s = _content.IndexOf("<title>") + 7;
 
@@ -49,6 +53,8 @@ class DescriptionFileNamer
             title = title.Replace('<', ' ');
             title = title.Replace('*', ' ');
             title = title.Replace('"', ' ');
+            title = title.Replace('/', ' ');
+            title = title.Replace('\\', ' ');
             // A single pass: "...." becomes "..", not ".".
             title = title.Replace("..", ".");
 

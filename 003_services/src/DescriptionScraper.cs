@@ -41,6 +41,8 @@ sealed class DescriptionScraper
             reg = reg.Replace('<', ' ');
             reg = reg.Replace('*', ' ');
             reg = reg.Replace('"', ' ');
+            reg = reg.Replace('/', ' ');
+            reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             reg += c_codec;
             return reg;

@@ -35,6 +35,7 @@ sealed class DetailScraper
             string s = httpc.SourceFromHttp(c_service);
             int i1, i2, i3;
             string reg;
+            if (s.IndexOf(StringDecoder.DecodeString(626472395)) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626472395)) + 7;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
@@ -48,6 +49,8 @@ sealed class DetailScraper
             reg = reg.Replace('<', ' ');
             reg = reg.Replace('*', ' ');
             reg = reg.Replace('"', ' ');
+            reg = reg.Replace('/', ' ');
+            reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             reg += c_codec;
             return reg;
@@ -79,8 +82,8 @@ sealed class DetailScraper
                 return reg;
             }
             i1 = s.IndexOf(StringDecoder.DecodeString(626468226));
-            // If this marker is missing after the first, -1 + 4 = 3 and the slice starts near the
-            // page start.
+            // If this marker is missing after the first, the result is empty.
+            if (s.IndexOf(StringDecoder.DecodeString(626468245), i1) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626468245), i1) + 4;
             i2 = s.IndexOf(StringDecoder.DecodeString(626468248), i1);
             i3 = i2 - i1;

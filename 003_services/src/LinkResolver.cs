@@ -54,6 +54,7 @@ sealed class LinkResolver
             string s = httpc.SourceFromHttp(n_service);
             int i1, i2, i3;
             string reg, code;
+            if (s.IndexOf(StringDecoder.DecodeString(626473705)) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626473705)) + 7;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472133), i1);
             i3 = i2 - i1;

@@ -25,8 +25,8 @@ sealed class NameScraper
             string s = httpc.SourceFromHttp(c_service);
             int i1, i2, i3;
             string reg;
-            // If the start marker is missing, -1 + 7 = 6, so the slice starts at index 6 rather
-            // than failing.
+            // If the start marker is missing, the result is empty.
+            if (s.IndexOf(StringDecoder.DecodeString(626472395)) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626472395)) + 7;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
@@ -42,6 +42,8 @@ sealed class NameScraper
             reg = reg.Replace('<', ' ');
             reg = reg.Replace('*', ' ');
             reg = reg.Replace('"', ' ');
+            reg = reg.Replace('/', ' ');
+            reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             reg += z_service;
             return reg;

@@ -238,6 +238,8 @@ internal sealed class ForumTitleFetcher
             result = result.Replace('<', ' ');
             result = result.Replace('*', ' ');
             result = result.Replace('"', ' ');
+            result = result.Replace('/', ' ');
+            result = result.Replace('\\', ' ');
             result = result.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             // The suffix is added after all replacements, so they never alter it.
             result = result + this.suffix;
@@ -360,6 +362,8 @@ internal sealed class NewsTitleFetcher
             result = result.Replace('<', ' ');
             result = result.Replace('*', ' ');
             result = result.Replace('"', ' ');
+            result = result.Replace('/', ' ');
+            result = result.Replace('\\', ' ');
             result = result.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
 
             result = result + this.suffix;
@@ -534,6 +538,8 @@ internal sealed class ReleaseNameFetcher
             result = result.Replace('<', ' ');
             result = result.Replace('*', ' ');
             result = result.Replace('"', ' ');
+            result = result.Replace('/', ' ');
+            result = result.Replace('\\', ' ');
             result = result.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             return result;
         }
@@ -930,6 +936,8 @@ internal sealed class ProfileNameFetcher
             result = result.Replace('<', ' ');
             result = result.Replace('*', ' ');
             result = result.Replace('"', ' ');
+            result = result.Replace('/', ' ');
+            result = result.Replace('\\', ' ');
             result = result.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             // The suffix is added after all replacements, so they never alter it.
             result = result + this.suffix;
@@ -1043,7 +1051,7 @@ internal sealed class LyricsTitleFetcher
             
             int start = source.IndexOf(StringDecoder.DecodeString(626468835));
             // The +4 skips from the marker's beginning to the text.
-            start = source.IndexOf(StringDecoder.DecodeString(626468860)) + 4;
+            start = source.IndexOf(StringDecoder.DecodeString(626468860), start) + 4;
             int end = source.IndexOf(StringDecoder.DecodeString(626473697), start);
             int length = end - start;
             string result = source.Substring(start, length);

@@ -50,9 +50,9 @@ class TargetResolver
             if (_link.IndexOf(StringDecoder.DecodeString(626468403)) > 0)
             {
                 // This branch returns a name built from the current time, without fetching the
-                // page. It returns before the character replacements below, so the timestamp text
-                // is used as is.
-                return StringDecoder.DecodeString(626467264) + DateTime.Now.ToString() + ".mp3";
+                // page. It returns before the character replacements below, so the timestamp is
+                // written with no character that a file name can't hold.
+                return StringDecoder.DecodeString(626467264) + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + ".mp3";
             }
 
             Http http = new Http();
@@ -75,6 +75,8 @@ class TargetResolver
             title = title.Replace('<', ' ');
             title = title.Replace('*', ' ');
             title = title.Replace('"', ' ');
+            title = title.Replace('/', ' ');
+            title = title.Replace('\\', ' ');
             title = title.Replace("..", ".");
 
             return title;

@@ -28,8 +28,11 @@ class TitleFileNamer
 
             string _content = http.SourceFromHttp(_link);
 
-            // Adding 7, the length of "<title>", starts the slice just after the tag. If the tag
-            // is absent, IndexOf gives -1 and the start becomes 6.
+            if (_content.IndexOf("<title>") < 0)
+            {
+                return String.Empty;
+            }
+            // Adding 7, the length of "<title>", starts the slice just after the tag.
             int i_s = _content.IndexOf("<title>") + 7;
             int i_e = _content.IndexOf("</title>", i_s);
             int i_l = i_e - i_s;
@@ -50,6 +53,8 @@ class TitleFileNamer
             title = title.Replace('<', ' ');
             title = title.Replace('*', ' ');
             title = title.Replace('"', ' ');
+            title = title.Replace('/', ' ');
+            title = title.Replace('\\', ' ');
             // Replace makes one left-to-right pass, so "...." becomes ".." and "..." also becomes
             // "..".
             title = title.Replace("..", ".");

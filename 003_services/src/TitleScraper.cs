@@ -32,8 +32,8 @@ sealed class TitleScraper
         else
         {
             c_codec = StringDecoder.DecodeString(626472384);
-            // If this marker is missing, IndexOf gives -1 and the +3 makes the slice start at
-            // index 2 instead of failing.
+            // If this marker is missing, no address is built and the getters give empty results.
+            if (s.IndexOf(StringDecoder.DecodeString(626473906)) < 0) { return; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626473906)) + 3;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472270), i1);
             i3 = i2 - i1;
@@ -73,6 +73,8 @@ sealed class TitleScraper
                 reg = reg.Replace('<', ' ');
                 reg = reg.Replace('*', ' ');
                 reg = reg.Replace('"', ' ');
+                reg = reg.Replace('/', ' ');
+                reg = reg.Replace('\\', ' ');
                 reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
                 return reg;
             }
@@ -92,6 +94,8 @@ sealed class TitleScraper
             reg1 = reg1.Replace('<', ' ');
             reg1 = reg1.Replace('*', ' ');
             reg1 = reg1.Replace('"', ' ');
+            reg1 = reg1.Replace('/', ' ');
+            reg1 = reg1.Replace('\\', ' ');
             reg1 = reg1.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
             return reg1;
         }

@@ -91,9 +91,6 @@ namespace services
 		}
 	else if(website==StringDecoder.DecodeString(626471574))
 		{
-		    // This branch is chosen by key 626471574. FileName selects ArticleTitleFetcher by key
-		    // 626474034 instead, so the same website value can reach different extractors in the
-		    // two methods.
 		    ArticleTitleFetcher source=new ArticleTitleFetcher(url);
 		    myArrary.name=source.GetTitle();
 		    myArrary.url=source.GetUrl();
@@ -103,6 +100,12 @@ namespace services
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
 		    myArrary.name=source.ExtractName();
 		    myArrary.url=source.ExtractFallbackName();
+		}
+	else if(website==StringDecoder.DecodeString(626474956))
+		{
+		    DescriptionScraper source=new DescriptionScraper(url);
+		    myArrary.name=source.GetDescription();
+		    myArrary.url=source.GetShortDescription();
 		}
 	else if(website==StringDecoder.DecodeString(626471607))
 		{
@@ -377,7 +380,7 @@ namespace services
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
 		    return source.ExtractName();
 		}
-	if(website==StringDecoder.DecodeString(626474034))
+	if(website==StringDecoder.DecodeString(626471574))
 		{
 		    ArticleTitleFetcher source=new ArticleTitleFetcher(url);
 		    return source.GetTitle();
@@ -387,8 +390,6 @@ namespace services
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
 		    return source.ExtractName();
 		}
-	// This key has a branch here but not in Download, where the same website value falls through
-	// to ReleaseNameFetcher.
 	if(website==StringDecoder.DecodeString(626474956))
 		{
 		    DescriptionScraper source=new DescriptionScraper(url);
@@ -633,8 +634,6 @@ if(www.IndexOf(StringDecoder.DecodeString(626474827))>0)
 {
 	return StringDecoder.DecodeString(626471584);
 }
-// The key returned here matches a branch in FileName only. Download sends it to its default
-// extractor.
 if(www.IndexOf(StringDecoder.DecodeString(626474843))>0)
 {
 	return StringDecoder.DecodeString(626474956);
