@@ -82,6 +82,7 @@ namespace convert
 					// Blocks the caller until ffmpeg exits. The exit code is not read, so a failed
 					// conversion looks the same as a successful one.
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -89,7 +90,7 @@ namespace convert
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec wmav2 -vn";
+					string text = " -acodec wmav2 -vn -y";
 					string text2 = ".wma";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
@@ -102,6 +103,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -109,7 +111,7 @@ namespace convert
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec pcm_s16le";
+					string text = " -acodec pcm_s16le -y";
 					string text2 = ".wav";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
@@ -122,6 +124,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 		}
@@ -181,6 +184,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -203,6 +207,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -225,6 +230,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -245,6 +251,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -265,6 +272,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 		}
@@ -341,6 +349,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -361,6 +370,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -381,6 +391,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -401,6 +412,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 
@@ -421,6 +433,7 @@ namespace convert
 					processStartInfo.RedirectStandardOutput = false;
 					process.Start();
 					process.WaitForExit();
+					process.Dispose();
 				}
 			}
 		}
