@@ -60,11 +60,11 @@ namespace tests
         }
 
         [Fact]
-        public void Audio_ToMP3_writes_mp3_beside_the_file()
+        public void Audio_ConvertToMp3_writes_mp3_beside_the_file()
         {
             string wav = MakeWav();
 
-            new convert.Basic.Audio("WWW", "ffmpeg")._ToMP3(wav);
+            new convert.Basic.Audio("WWW", "ffmpeg").ConvertToMp3(wav);
 
             Assert.Equal("mp3", Run("ffprobe", "-v error -show_entries format=format_name -of csv=p=0 \"" + wav + ".mp3\""));
         }
@@ -74,7 +74,7 @@ namespace tests
         {
             string wav = MakeWav();
 
-            new convert.Basic.Audio("not", "ffmpeg")._ToMP3(wav);
+            new convert.Basic.Audio("not", "ffmpeg").ConvertToMp3(wav);
 
             Assert.False(File.Exists(wav + ".mp3"));
         }
@@ -85,7 +85,7 @@ namespace tests
             string video = Path.Combine(folder, "film 1.avi");
             Run("ffmpeg", "-v error -f lavfi -i testsrc=size=160x120:rate=10 -t 1 -y \"" + video + "\"");
 
-            new convert.Pro.Video("WWW", "ffmpeg", "64x48")._ToAvi(video);
+            new convert.Pro.Video("WWW", "ffmpeg", "64x48").ConvertToAvi(video);
 
             Assert.Equal("64,48", Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height -of csv=p=0 \"" + video + ".avi\""));
         }

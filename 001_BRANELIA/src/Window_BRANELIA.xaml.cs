@@ -394,12 +394,12 @@ namespace _BRANELIA
 
                 if (cmbResolution.Text == "user")
                 {
-                    windows_convert.OutputFolder = txtWidth.Text.Trim() + "x" + txtHeight.Text.Trim();
+                    windows_convert.Resolution = txtWidth.Text.Trim() + "x" + txtHeight.Text.Trim();
                 }
                 else
                 {
 
-                    windows_convert.OutputFolder = cmbResolution.Text.Trim();
+                    windows_convert.Resolution = cmbResolution.Text.Trim();
                 }
             }
 
@@ -866,60 +866,60 @@ namespace _BRANELIA
                     switch (Int32.Parse(item.format))
                     {
                         case (0):
-                                //segment one AVI
-                                convert.Basic.Video _one_to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                                _one_to_avi._ToAvi(item.Path);
+                                //AVI
+                                convert.Basic.Video _to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                                _to_avi.ConvertToAvi(item.Path);
                             break;
                         case (1):
-                                //segment two FLV
-                                convert.Basic.Video _two_to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                                _two_to_avi._ToFLV(item.Path);
+                                //FLV
+                                convert.Basic.Video _to_flv = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                                _to_flv.ConvertToFlv(item.Path);
                             break;
                         case (2):
-                                //segment three MOV
-                                convert.Basic.Video _three_to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                                _three_to_avi._ToMOV(item.Path);
+                                //MOV
+                                convert.Basic.Video _to_mov = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                                _to_mov.ConvertToMov(item.Path);
                             break;
                         case (3):
-                                //segment four MP4
-                                convert.Basic.Video _four_to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                                _four_to_avi._ToMP4(item.Path);
+                                //MP4
+                                convert.Basic.Video _to_mp4 = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                                _to_mp4.ConvertToMp4(item.Path);
                             break;
                         case (4):
-                            //segment five WMV
-                            convert.Basic.Video _five_to_avi = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                            _five_to_avi._ToWMV(item.Path);
+                            //WMV
+                            convert.Basic.Video _to_wmv = new convert.Basic.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                            _to_wmv.ConvertToWmv(item.Path);
                             break;
                         //audio
                         case (5):
-                            //segment six MP3
-                            convert.Basic.Audio _six_to_avi = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                            _six_to_avi._ToMP3(item.Path);
+                            //MP3
+                            convert.Basic.Audio _to_mp3 = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                            _to_mp3.ConvertToMp3(item.Path);
                             break;
                         case (6):
-                            //segment seven WMA
-                            convert.Basic.Audio _seven_to_avi = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                            _seven_to_avi._ToWMA(item.Path);
+                            //WMA
+                            convert.Basic.Audio _to_wma = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                            _to_wma.ConvertToWma(item.Path);
                             break;
                         case (7):
-                            //segment eight WAV
-                            convert.Basic.Audio _eight_to_avi = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
-                            _eight_to_avi._ToWAV(item.Path);
+                            //WAV
+                            convert.Basic.Audio _to_wav = new convert.Basic.Audio("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe");
+                            _to_wav.ConvertToWav(item.Path);
                             break;
                         case (8):
-                            //segment nine AVI
-                            convert.Pro.Video _nine_to_avi = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
-                            _nine_to_avi._ToAvi(item.Path);
+                            //AVI
+                            convert.Pro.Video _pro_to_avi = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
+                            _pro_to_avi.ConvertToAvi(item.Path);
                             break;
                         case (9):
-                            //segment ten MP4
-                            convert.Pro.Video _ten_to_avi = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
-                            _ten_to_avi._ToMP4(item.Path);
+                            //MP4
+                            convert.Pro.Video _pro_to_mp4 = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
+                            _pro_to_mp4.ConvertToMp4(item.Path);
                             break;
                         case (10):
-                            //segment eleven WMV
-                            convert.Pro.Video _eleven_to_avi = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
-                            _eleven_to_avi._ToWMV(item.Path);
+                            //WMV
+                            convert.Pro.Video _pro_to_wmv = new convert.Pro.Video("not", System.Windows.Forms.Application.StartupPath + "\\branelia_resource\\convert.exe", item.Resolution);
+                            _pro_to_wmv.ConvertToWmv(item.Path);
                             break;
 
                     }

@@ -19,7 +19,7 @@ namespace _BRANELIA
 		/// <summary>
 		/// Only the Pro conversions (types 8–10) read this, so set it before StartConversion.
 		/// </summary>
-		public string OutputFolder = string.Empty;
+		public string Resolution = string.Empty;
 
 		private OpenFileDialog openFileDialog;
 
@@ -27,7 +27,7 @@ namespace _BRANELIA
 
 		/// <summary>
 		/// The type chooses both the label shown and the converter run. 0–4 are basic video, 5–7
-		/// basic audio, and 8–10 the Pro video converter, which also reads OutputFolder. Any other
+		/// basic audio, and 8–10 the Pro video converter, which also reads Resolution. Any other
 		/// value shows no format and converts nothing, but the window still closes.
 		/// </summary>
 		public Window_Convert(int type)
@@ -124,57 +124,57 @@ namespace _BRANELIA
 			{
 			case 0:
 			{
-				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToAvi(this.openFileDialog.FileName);
+				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToAvi(this.openFileDialog.FileName);
 				break;
 			}
 			case 1:
 			{
-				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToFLV(this.openFileDialog.FileName);
+				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToFlv(this.openFileDialog.FileName);
 				break;
 			}
 			case 2:
 			{
-				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToMOV(this.openFileDialog.FileName);
+				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToMov(this.openFileDialog.FileName);
 				break;
 			}
 			case 3:
 			{
-				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToMP4(this.openFileDialog.FileName);
+				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToMp4(this.openFileDialog.FileName);
 				break;
 			}
 			case 4:
 			{
-				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToWMV(this.openFileDialog.FileName);
+				new convert.Basic.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToWmv(this.openFileDialog.FileName);
 				break;
 			}
 			case 5:
 			{
-				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToMP3(this.openFileDialog.FileName);
+				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToMp3(this.openFileDialog.FileName);
 				break;
 			}
 			case 6:
 			{
-				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToWMA(this.openFileDialog.FileName);
+				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToWma(this.openFileDialog.FileName);
 				break;
 			}
 			case 7:
 			{
-				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937))._ToWAV(this.openFileDialog.FileName);
+				new convert.Basic.Audio(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937)).ConvertToWav(this.openFileDialog.FileName);
 				break;
 			}
 			case 8:
 			{
-				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.OutputFolder)._ToAvi(this.openFileDialog.FileName);
+				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.Resolution).ConvertToAvi(this.openFileDialog.FileName);
 				break;
 			}
 			case 9:
 			{
-				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.OutputFolder)._ToMP4(this.openFileDialog.FileName);
+				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.Resolution).ConvertToMp4(this.openFileDialog.FileName);
 				break;
 			}
 			case 10:
 			{
-				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.OutputFolder)._ToWMV(this.openFileDialog.FileName);
+				new convert.Pro.Video(StringDecoder.Decode(-1522427316), System.Windows.Forms.Application.StartupPath + StringDecoder.Decode(-1522425937), this.Resolution).ConvertToWmv(this.openFileDialog.FileName);
 				break;
 			}
 			}

@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-
 namespace convert
 {
 	namespace Basic
@@ -56,19 +54,19 @@ namespace convert
 			/// <summary>
 			/// Stereo MP3 at 22050 Hz. -y overwrites an existing output file without asking.
 			/// </summary>
-			public void _ToMP3(string file)
+			public void ConvertToMp3(string file)
 			{
 				// Conversion runs only when the stored access code matches. Otherwise the call
 				// returns with no process started and no error.
 				if (password == "WWW")
 				{
-					string text = " -acodec mp3 -ac 2 -ar 22050 -y";
-					string text2 = ".mp3";
+					string options = " -acodec mp3 -ac 2 -ar 22050 -y";
+					string extension = ".mp3";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					// The output path is the whole input path plus the extension, so song.wav
 					// becomes song.wav.mp3 next to the source. -vn drops any video stream so only
 					// audio is encoded.
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					// UseShellExecute must be false for CreateNoWindow to take effect and for the
@@ -86,14 +84,14 @@ namespace convert
 				}
 			}
 
-			public void _ToWMA(string file)
+			public void ConvertToWma(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec wmav2 -vn -y";
-					string text2 = ".wma";
+					string options = " -acodec wmav2 -vn -y";
+					string extension = ".wma";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -107,14 +105,14 @@ namespace convert
 				}
 			}
 
-			public void _ToWAV(string file)
+			public void ConvertToWav(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec pcm_s16le -y";
-					string text2 = ".wav";
+					string options = " -acodec pcm_s16le -y";
+					string extension = ".wav";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -i " + QuoteArgument(file) + " -vn" + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -164,17 +162,17 @@ namespace convert
 				return sb.ToString();
 			}
 
-			public void _ToAvi(string file)
+			public void ConvertToAvi(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec libmp3lame -ab 128k -ac 2 -vcodec mpeg4 -qscale 8 -f avi -y";
-					string text2 = ".avi";
+					string options = " -acodec libmp3lame -ab 128k -ac 2 -vcodec mpeg4 -qscale 8 -f avi -y";
+					string extension = ".avi";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					// 2147483647 is the largest 32-bit int. It lets ffmpeg read as far into the
 					// input as it needs before choosing streams. Input options must come before -i
 					// to apply to the input.
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -188,16 +186,16 @@ namespace convert
 				}
 			}
 
-			public void _ToFLV(string file)
+			public void ConvertToFlv(string file)
 			{
 				if (password == "WWW")
 				{
 					// Frame rate 25 and size 640x352 are fixed here. The Pro variant omits -r and
 					// takes its size from the constructor.
-					string text = " -acodec mp3 -ab 64k -vcodec flv -f flv -r 25  -ar 22050 -b 800k -s 640x352 -y";
-					string text2 = ".flv";
+					string options = " -acodec mp3 -ab 64k -vcodec flv -f flv -r 25  -ar 22050 -b 800k -s 640x352 -y";
+					string extension = ".flv";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -211,16 +209,16 @@ namespace convert
 				}
 			}
 
-			public void _ToMOV(string file)
+			public void ConvertToMov(string file)
 			{
 				if (password == "WWW")
 				{
 					// Output is always scaled to 320x180. In the Pro variant the size comes from
 					// the caller instead.
-					string text = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -s 320x180 -title X -f mov -y";
-					string text2 = ".mov";
+					string options = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -s 320x180 -title X -f mov -y";
+					string extension = ".mov";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -234,14 +232,14 @@ namespace convert
 				}
 			}
 
-			public void _ToMP4(string file)
+			public void ConvertToMp4(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -s 320x180 -title X -f mp4 -y";
-					string text2 = ".mp4";
+					string options = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -s 320x180 -title X -f mp4 -y";
+					string extension = ".mp4";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -255,14 +253,14 @@ namespace convert
 				}
 			}
 
-			public void _ToWMV(string file)
+			public void ConvertToWmv(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec wmav2 -ab 128k -vcodec wmv2 -b 800k -f asf -y";
-					string text2 = ".wmv";
+					string options = " -acodec wmav2 -ab 128k -vcodec wmv2 -b 800k -f asf -y";
+					string extension = ".wmv";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -327,19 +325,19 @@ namespace convert
 				return sb.ToString();
 			}
 
-			public void _ToAvi(string file)
+			public void ConvertToAvi(string file)
 			{
 				if (password == "WWW")
 				{
 					// The resolution is appended after the format options so that it still comes
 					// before the output file name. ffmpeg applies output options only to the file
 					// that follows them.
-					string text = " -acodec libmp3lame -ab 128k -ac 2 -vcodec mpeg4 -qscale 8 -f avi -y" + resolutionArgument;
-					string text2 = ".avi";
+					string options = " -acodec libmp3lame -ab 128k -ac 2 -vcodec mpeg4 -qscale 8 -f avi -y" + resolutionArgument;
+					string extension = ".avi";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
 					// Same argument layout as Basic.Video. Input probing options come first, then
 					// -i, then output options, and the output path comes last.
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -357,10 +355,10 @@ namespace convert
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec mp3 -ab 64k -vcodec flv -f flv -ar 22050 -b 800k -y" + resolutionArgument;
-					string text2 = ".flv";
+					string options = " -acodec mp3 -ab 64k -vcodec flv -f flv -ar 22050 -b 800k -y" + resolutionArgument;
+					string extension = ".flv";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -378,10 +376,10 @@ namespace convert
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -f mov -y" + resolutionArgument;
-					string text2 = ".mov";
+					string options = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -f mov -y" + resolutionArgument;
+					string extension = ".mov";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -395,14 +393,14 @@ namespace convert
 				}
 			}
 
-			public void _ToMP4(string file)
+			public void ConvertToMp4(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -f mp4 -y" + resolutionArgument;
-					string text2 = ".mp4";
+					string options = " -acodec libvo_aacenc -ab 128k -vcodec mpeg4 -b 1200k -mbd 2 -flags +4mv+trell -aic 2 -cmp 2 -subcmp 2 -f mp4 -y" + resolutionArgument;
+					string extension = ".mp4";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
@@ -416,14 +414,14 @@ namespace convert
 				}
 			}
 
-			public void _ToWMV(string file)
+			public void ConvertToWmv(string file)
 			{
 				if (password == "WWW")
 				{
-					string text = " -acodec wmav2 -ab 128k -vcodec wmv2 -b 800k -f asf -y" + resolutionArgument;
-					string text2 = ".wmv";
+					string options = " -acodec wmav2 -ab 128k -vcodec wmv2 -b 800k -f asf -y" + resolutionArgument;
+					string extension = ".wmv";
 					System.Diagnostics.Process process = new System.Diagnostics.Process();
-					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + text + " " + QuoteArgument(file + text2) + " "));
+					System.Diagnostics.ProcessStartInfo processStartInfo = (process.StartInfo = new System.Diagnostics.ProcessStartInfo(ffmpegPath, " -analyzeduration 2147483647 -probesize 2147483647  -y -i " + QuoteArgument(file) + options + " " + QuoteArgument(file + extension) + " "));
 					processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 					processStartInfo.ErrorDialog = false;
 					processStartInfo.UseShellExecute = false;
