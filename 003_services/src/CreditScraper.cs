@@ -7,13 +7,13 @@ using net;
 /// </summary>
 sealed class CreditScraper
 {
-    string c_service = string.Empty;
-    string c_codec = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     public CreditScraper(string s)
     {
-        c_service = s;
-        c_codec = StringDecoder.DecodeString(626472384);
+        url = s;
+        suffix = StringDecoder.DecodeString(626472384);
     }
 
     public string GetCredit()
@@ -22,7 +22,7 @@ sealed class CreditScraper
         {
             int i1, i2, i3;
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             string reg;
             // If the start marker is missing, the result is empty.
             if (s.IndexOf(StringDecoder.DecodeString(626472395)) < 0) { return string.Empty; }
@@ -30,7 +30,7 @@ sealed class CreditScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
             reg = s.Substring(i1, i3);
-            reg = rep(reg);
+            reg = CleanText(reg);
             reg = reg.Replace('|', ' ');
             reg = reg.Replace(':', ' ');
             reg = reg.Replace(';', ' ');
@@ -42,7 +42,7 @@ sealed class CreditScraper
             reg = reg.Replace('/', ' ');
             reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
-            reg += c_codec;
+            reg += suffix;
             return reg;
         }
         catch { ;}
@@ -60,7 +60,7 @@ sealed class CreditScraper
             string reg;
             int i1, i2, i3;
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             i1 = s.IndexOf(StringDecoder.DecodeString(626473568));
             // The same delimiter opens and closes the slice, and the +1 leaves the opening one
             // out.
@@ -79,14 +79,14 @@ sealed class CreditScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626473697), i1);
             reg1 = s.Substring(i1, i2 - i1);
             // Unlike GetCredit, no character replacement and no suffix are applied here.
-            reg1 = rep(reg1);
+            reg1 = CleanText(reg1);
             return reg1;
         }
         catch { ;}
         return string.Empty;
     }
 
-    string rep(string s)
+    string CleanText(string s)
     {
         s = s.Replace(StringDecoder.DecodeString(626472362), StringDecoder.DecodeString(626472380));
         s = s.Replace(StringDecoder.DecodeString(626472260), StringDecoder.DecodeString(626472270));

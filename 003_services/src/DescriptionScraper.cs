@@ -7,14 +7,14 @@ using net;
 /// </summary>
 sealed class DescriptionScraper
 {
-    string c_service = string.Empty;
-    string c_codec = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     public DescriptionScraper(string s)
     {
-        c_service = s;
+        url = s;
         // Fixed suffix, appended to every GetDescription result.
-        c_codec = StringDecoder.DecodeString(626472384);
+        suffix = StringDecoder.DecodeString(626472384);
     }
 
     public string GetDescription()
@@ -22,7 +22,7 @@ sealed class DescriptionScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             // If the start marker is missing, -1 + 4 = 3 and the slice starts at index 3.
@@ -32,7 +32,7 @@ sealed class DescriptionScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626473543), i1);
             i3 = i2 - i1;
             reg = s.Substring(i1, i3);
-            reg = rep(reg);
+            reg = CleanText(reg);
             reg = reg.Replace('|', ' ');
             reg = reg.Replace(':', ' ');
             reg = reg.Replace(';', ' ');
@@ -44,7 +44,7 @@ sealed class DescriptionScraper
             reg = reg.Replace('/', ' ');
             reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
-            reg += c_codec;
+            reg += suffix;
             return reg;
         }
         catch { ;}
@@ -56,7 +56,7 @@ sealed class DescriptionScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             // The second search starts from this marker; if it is missing the start index is -1,
@@ -68,7 +68,7 @@ sealed class DescriptionScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626472384), i1) + 4;
             i3 = i2 - i1;
             reg = s.Substring(i1, i3);
-            reg = rep(reg);
+            reg = CleanText(reg);
             return reg;
         }
         catch { ;}
@@ -76,10 +76,10 @@ sealed class DescriptionScraper
     }
 
     /// <summary>
-    /// This copy has no step that deletes a pattern outright, so its output can differ from the rep
-    /// in NameScraper and DetailScraper.
+    /// This copy has no step that deletes a pattern outright, so its output can differ from the
+    /// CleanText in NameScraper and DetailScraper.
     /// </summary>
-    string rep(string s)
+    string CleanText(string s)
     {
         s = s.Replace(StringDecoder.DecodeString(626472362), StringDecoder.DecodeString(626472380));
         s = s.Replace(StringDecoder.DecodeString(626472260), StringDecoder.DecodeString(626472270));

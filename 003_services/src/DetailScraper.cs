@@ -6,20 +6,20 @@ using net;
 /// </summary>
 sealed class DetailScraper
 {
-    string c_service = string.Empty;
-    string c_codec = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     public DetailScraper(string s)
     {
-        c_service = s;
+        url = s;
         // "> 0" treats a marker at index 0 as absent, so such input takes the else branch.
         if (s.IndexOf(StringDecoder.DecodeString(626468328)) > 0)
         {
-            c_codec = StringDecoder.DecodeString(626472945);
+            suffix = StringDecoder.DecodeString(626472945);
         }
         else
         {
-            c_codec = StringDecoder.DecodeString(626472384);
+            suffix = StringDecoder.DecodeString(626472384);
         }
     }
 
@@ -32,7 +32,7 @@ sealed class DetailScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             if (s.IndexOf(StringDecoder.DecodeString(626472395)) < 0) { return string.Empty; }
@@ -40,7 +40,7 @@ sealed class DetailScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
             reg = s.Substring(i1, i3);
-            reg = rep(reg);
+            reg = CleanText(reg);
             reg = reg.Replace('|', ' ');
             reg = reg.Replace(':', ' ');
             reg = reg.Replace(';', ' ');
@@ -52,7 +52,7 @@ sealed class DetailScraper
             reg = reg.Replace('/', ' ');
             reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
-            reg += c_codec;
+            reg += suffix;
             return reg;
         }
         catch { ;}
@@ -64,21 +64,21 @@ sealed class DetailScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             // This branch reads from the one page; the other makes a second request built from the
             // first page.
-            if (c_codec == StringDecoder.DecodeString(626472945))
+            if (suffix == StringDecoder.DecodeString(626472945))
             {
                 i1 = s.IndexOf(StringDecoder.DecodeString(626468348));
                 i1 = s.IndexOf(StringDecoder.DecodeString(626472333), i1);
-                // The closing marker is the same value held in c_codec; the end lands four
+                // The closing marker is the same value held in suffix; the end lands four
                 // characters past where it begins.
                 i2 = s.IndexOf(StringDecoder.DecodeString(626472945), i1) + 4;
                 i3 = i2 - i1;
                 reg = s.Substring(i1, i3).Trim();
-                reg = rep(reg);
+                reg = CleanText(reg);
                 return reg;
             }
             i1 = s.IndexOf(StringDecoder.DecodeString(626468226));
@@ -111,7 +111,7 @@ sealed class DetailScraper
     /// Like the NameScraper copy, this one also deletes one pattern outright; order matters because
     /// each step works on the previous output.
     /// </summary>
-    string rep(string s)
+    string CleanText(string s)
     {
         s = s.Replace(StringDecoder.DecodeString(626472362), StringDecoder.DecodeString(626472380));
         s = s.Replace(StringDecoder.DecodeString(626472260), StringDecoder.DecodeString(626472270));

@@ -6,21 +6,21 @@ using net;
 /// </summary>
 sealed class LinkResolver
 {
-    string n_service = string.Empty;
-    string p_codec = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     public LinkResolver(string s)
     {
-        n_service = s;
-        // p_codec stays empty when neither marker is found after index 0; then GetName appends
+        url = s;
+        // suffix stays empty when neither marker is found after index 0; then GetName appends
         // nothing and BuildLink takes its second form.
         if (s.IndexOf(StringDecoder.DecodeString(626473789)) > 0)
         {
-            p_codec = StringDecoder.DecodeString(626473664);
+            suffix = StringDecoder.DecodeString(626473664);
         }
         else if (s.IndexOf(StringDecoder.DecodeString(626473684)) > 0)
         {
-            p_codec = StringDecoder.DecodeString(626472384);
+            suffix = StringDecoder.DecodeString(626472384);
         }
     }
 
@@ -29,7 +29,7 @@ sealed class LinkResolver
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(n_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             // The inner search gives the start point, so only the first delimiter after that
@@ -38,8 +38,8 @@ sealed class LinkResolver
             i1 = s.IndexOf(StringDecoder.DecodeString(626473689), s.IndexOf(StringDecoder.DecodeString(626472395))) + 1;
             i2 = s.IndexOf(StringDecoder.DecodeString(626473697), i1);
             i3 = i2 - i1;
-            reg = clean(s.Substring(i1, i3));
-            reg += p_codec;
+            reg = CleanText(s.Substring(i1, i3));
+            reg += suffix;
             return reg;
         }
         catch { ;}
@@ -51,30 +51,30 @@ sealed class LinkResolver
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(n_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg, code;
             if (s.IndexOf(StringDecoder.DecodeString(626473705)) < 0) { return string.Empty; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626473705)) + 7;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472133), i1);
             i3 = i2 - i1;
-            reg = clean(s.Substring(i1, i3));
+            reg = CleanText(s.Substring(i1, i3));
             code = string.Empty;
-            if (p_codec == StringDecoder.DecodeString(626473664))
+            if (suffix == StringDecoder.DecodeString(626473664))
             {
                 i1 = s.IndexOf(StringDecoder.DecodeString(626472441)) + 5;
                 i2 = s.IndexOf(StringDecoder.DecodeString(626472133), i1);
                 i3 = i2 - i1;
-                code = clean(s.Substring(i1, i3));
+                code = CleanText(s.Substring(i1, i3));
             }
             else
             {
                 i1 = s.IndexOf(StringDecoder.DecodeString(626473727)) + 8;
                 i2 = s.IndexOf(StringDecoder.DecodeString(626473614), i1);
                 i3 = i2 - i1;
-                code = clean(s.Substring(i1, i3));
+                code = CleanText(s.Substring(i1, i3));
             }
-            if (p_codec == StringDecoder.DecodeString(626473664))
+            if (suffix == StringDecoder.DecodeString(626473664))
             {
                 // code must be at least six characters or Substring throws and an empty string is
                 // returned; "abcdef12" gives "ab", "cd", "ef", then "abcdef12".
@@ -101,7 +101,7 @@ sealed class LinkResolver
     /// <summary>
     /// Returns its input unchanged.
     /// </summary>
-    string clean(string s)
+    string CleanText(string s)
     {
         return s;
     }

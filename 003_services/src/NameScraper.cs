@@ -7,14 +7,14 @@ using net;
 /// </summary>
 sealed class NameScraper
 {
-    string c_service = string.Empty;
-    string z_service = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     public NameScraper(string s)
     {
-        c_service = s;
+        url = s;
         // This suffix is appended to every GetName result.
-        z_service = StringDecoder.DecodeString(626472384);
+        suffix = StringDecoder.DecodeString(626472384);
     }
 
     public string GetName()
@@ -22,7 +22,7 @@ sealed class NameScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             // If the start marker is missing, the result is empty.
@@ -31,9 +31,9 @@ sealed class NameScraper
             i2 = s.IndexOf(StringDecoder.DecodeString(626472409), i1);
             i3 = i2 - i1;
             reg = s.Substring(i1, i3);
-            // rep runs first, so any of the characters below that its replacements produce are
-            // also turned into spaces.
-            reg = rep(reg);
+            // CleanText runs first, so any of the characters below that its replacements produce
+            // are also turned into spaces.
+            reg = CleanText(reg);
             reg = reg.Replace('|', ' ');
             reg = reg.Replace(':', ' ');
             reg = reg.Replace(';', ' ');
@@ -45,7 +45,7 @@ sealed class NameScraper
             reg = reg.Replace('/', ' ');
             reg = reg.Replace('\\', ' ');
             reg = reg.Replace(StringDecoder.DecodeString(626472424), StringDecoder.DecodeString(626472433));
-            reg += z_service;
+            reg += suffix;
             return reg;
         }
         catch { ;}
@@ -57,16 +57,17 @@ sealed class NameScraper
         try
         {
             Http httpc = new Http();
-            string s = httpc.SourceFromHttp(c_service);
+            string s = httpc.SourceFromHttp(url);
             int i1, i2, i3;
             string reg;
             i1 = s.IndexOf(StringDecoder.DecodeString(626472611));
             i1 = s.IndexOf(StringDecoder.DecodeString(626472333), i1);
             i2 = s.IndexOf(StringDecoder.DecodeString(626472384), i1) + 4;
             i3 = i2 - i1;
-            // Trim runs before rep, so whitespace that rep introduces stays in the result.
+            // Trim runs before CleanText, so whitespace that CleanText introduces stays in the
+            // result.
             reg = s.Substring(i1, i3).Trim();
-            reg = rep(reg);
+            reg = CleanText(reg);
             return reg;
         }
         catch { ;}
@@ -78,7 +79,7 @@ sealed class NameScraper
     /// change the result. Unlike the copies in DescriptionScraper and CreditScraper, this one also
     /// deletes one pattern outright.
     /// </summary>
-    string rep(string s)
+    string CleanText(string s)
     {
         s = s.Replace(StringDecoder.DecodeString(626472362), StringDecoder.DecodeString(626472380));
         s = s.Replace(StringDecoder.DecodeString(626472260), StringDecoder.DecodeString(626472270));

@@ -8,8 +8,8 @@ using net;
 /// </summary>
 sealed class TitleScraper
 {
-    string c_service = string.Empty;
-    string c_codec = string.Empty;
+    string url = string.Empty;
+    string suffix = string.Empty;
 
     /// <summary>
     /// Not guarded by try: a missing closing marker gives a negative length here and the
@@ -22,23 +22,23 @@ sealed class TitleScraper
         // branch.
         if (s.IndexOf(StringDecoder.DecodeString(626473963)) > 0)
         {
-            c_codec = StringDecoder.DecodeString(626472945);
+            suffix = StringDecoder.DecodeString(626472945);
             i1 = s.IndexOf(StringDecoder.DecodeString(626473963)) + 3;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472270), i1);
             i3 = i2 - i1;
-            c_service = s.Substring(i1, i3);
-            c_service = StringDecoder.DecodeString(626473981) + c_service;
+            url = s.Substring(i1, i3);
+            url = StringDecoder.DecodeString(626473981) + url;
         }
         else
         {
-            c_codec = StringDecoder.DecodeString(626472384);
+            suffix = StringDecoder.DecodeString(626472384);
             // If this marker is missing, no address is built and the getters give empty results.
             if (s.IndexOf(StringDecoder.DecodeString(626473906)) < 0) { return; }
             i1 = s.IndexOf(StringDecoder.DecodeString(626473906)) + 3;
             i2 = s.IndexOf(StringDecoder.DecodeString(626472270), i1);
             i3 = i2 - i1;
-            c_service = s.Substring(i1, i3);
-            c_service = StringDecoder.DecodeString(626473796) + c_service + StringDecoder.DecodeString(626473829);
+            url = s.Substring(i1, i3);
+            url = StringDecoder.DecodeString(626473796) + url + StringDecoder.DecodeString(626473829);
         }
     }
 
@@ -50,12 +50,12 @@ sealed class TitleScraper
             string s;
             int i1, i2, i3;
             string reg;
-            // c_codec was set by the constructor, so this branch follows whichever marker the
+            // suffix was set by the constructor, so this branch follows whichever marker the
             // constructor found.
-            if (c_codec == StringDecoder.DecodeString(626472945))
+            if (suffix == StringDecoder.DecodeString(626472945))
             {
                 httpc = new Http();
-                s = httpc.SourceFromHttp(c_service);
+                s = httpc.SourceFromHttp(url);
                 i1 = s.IndexOf(StringDecoder.DecodeString(626473833));
                 i1 = s.IndexOf(StringDecoder.DecodeString(626473852), i1);
                 // The +1 leaves the opening delimiter out; the same delimiter, searched from
@@ -79,7 +79,7 @@ sealed class TitleScraper
                 return reg;
             }
             Http httpc1 = new Http();
-            string s1 = httpc1.SourceFromHttp(c_service);
+            string s1 = httpc1.SourceFromHttp(url);
             int l1 = s1.IndexOf(StringDecoder.DecodeString(626473729));
             l1 = s1.IndexOf(StringDecoder.DecodeString(626473744), l1);
             l1 = s1.IndexOf(StringDecoder.DecodeString(626472855), l1) + 1;
@@ -111,10 +111,10 @@ sealed class TitleScraper
             string s;
             int i1, i2, i3;
             string reg;
-            if (c_codec == StringDecoder.DecodeString(626472945))
+            if (suffix == StringDecoder.DecodeString(626472945))
             {
                 httpc = new Http();
-                s = httpc.SourceFromHttp(c_service);
+                s = httpc.SourceFromHttp(url);
                 i1 = s.IndexOf(StringDecoder.DecodeString(626473833));
                 // Unlike GetTitle, the slice starts at the found marker itself, so the marker text
                 // is part of the result.
@@ -126,7 +126,7 @@ sealed class TitleScraper
                 return reg;
             }
             Http httpc1 = new Http();
-            string s1 = httpc1.SourceFromHttp(c_service);
+            string s1 = httpc1.SourceFromHttp(url);
             int l1 = s1.IndexOf(StringDecoder.DecodeString(626473775));
             l1 = s1.IndexOf(StringDecoder.DecodeString(626472333), l1);
             // The end is four characters past where the closing marker begins; if it is missing,

@@ -32,10 +32,10 @@ namespace services
         {
 	    // A local struct must have every field assigned before it is returned. These defaults are
 	    // also the result for a locked instance.
-	    Link.xlink myArrary;
-	    myArrary.enable=false;
-	    myArrary.name=String.Empty;
-	    myArrary.url=String.Empty;
+	    Link.xlink result;
+	    result.enable=false;
+	    result.name=String.Empty;
+	    result.url=String.Empty;
 		// Only Download trims the address. FileName passes url to the extractors untrimmed, so the
 		// two methods can hand different strings to the same extractor.
 		url=url.Trim();
@@ -47,293 +47,293 @@ namespace services
 	if(website==StringDecoder.DecodeString(626471705))
 		{
 		    TargetResolver source=new TargetResolver(url);
-		    myArrary.name=source.ResolveFileName();
+		    result.name=source.ResolveFileName();
 		    // The url field takes whatever the extractor's second method returns. For some
 		    // extractors that value is a name or text rather than an address, and enable below
 		    // only checks that it is not empty.
-		    myArrary.url=source.GetTargetName();
+		    result.url=source.GetTargetName();
 		}
 	else if(website==StringDecoder.DecodeString(626471721))
 		{
 		    LinkResolver source=new LinkResolver(url);
-		    myArrary.name=source.GetName();
-		    myArrary.url=source.BuildLink();
+		    result.name=source.GetName();
+		    result.url=source.BuildLink();
 		}
 	else if(website==StringDecoder.DecodeString(626471736))
 		{
 		    PageTextScraper source=new PageTextScraper(url);
-		    myArrary.name=source.ExtractContent();
-		    myArrary.url=source.ExtractLinkedText();
+		    result.name=source.ExtractContent();
+		    result.url=source.ExtractLinkedText();
 		}
 	else if(website==StringDecoder.DecodeString(626471626))
 		{
 		    VideoTitleFetcher source=new VideoTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626471643))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626471659))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626471556))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626471574))
 		{
 		    ArticleTitleFetcher source=new ArticleTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626471584))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474956))
 		{
 		    DescriptionScraper source=new DescriptionScraper(url);
-		    myArrary.name=source.GetDescription();
-		    myArrary.url=source.GetShortDescription();
+		    result.name=source.GetDescription();
+		    result.url=source.GetShortDescription();
 		}
 	else if(website==StringDecoder.DecodeString(626471607))
 		{
 		    CreditScraper source=new CreditScraper(url);
-		    myArrary.name=source.GetCredit();
-		    myArrary.url=source.GetCreditFromDetailPage();
+		    result.name=source.GetCredit();
+		    result.url=source.GetCreditFromDetailPage();
 		}
 	else if(website==StringDecoder.DecodeString(626471491))
 		{
 		    BodyScraper source=new BodyScraper(url);
-		    myArrary.name=source.ExtractTitle();
-		    myArrary.url=source.ExtractBody();
+		    result.name=source.ExtractTitle();
+		    result.url=source.ExtractBody();
 		}
 	else if(website==StringDecoder.DecodeString(626471518))
 		{
 		    SectionScraper source=new SectionScraper(url);
-		    myArrary.name=source.ExtractHeading();
-		    myArrary.url=source.ExtractSection();
+		    result.name=source.ExtractHeading();
+		    result.url=source.ExtractSection();
 		}
 	else if(website==StringDecoder.DecodeString(626471540))
 		{
 		    ContentFetcher source=new ContentFetcher(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.BuildPageUrl();
+		    result.name=source.GetFileName();
+		    result.url=source.BuildPageUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626471428))
 		{
 		    LyricsTitleFetcher source=new LyricsTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetAlternateTitle();
+		    result.name=source.GetTitle();
+		    result.url=source.GetAlternateTitle();
 		}
 	else if(website==StringDecoder.DecodeString(626471452))
 		{
 		    ProfileNameFetcher source=new ProfileNameFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetAlternateTitle();
+		    result.name=source.GetTitle();
+		    result.url=source.GetAlternateTitle();
 		}
 	else if(website==StringDecoder.DecodeString(626471468))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626471484))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474446))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474456))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474485))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474375))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474386))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474402))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474428))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474319))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474333))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474351))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474366))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474260))
 		{
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 	else if(website==StringDecoder.DecodeString(626474272))
 		{
 		    ForumTitleFetcher source=new ForumTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetAlternateTitle();
+		    result.name=source.GetTitle();
+		    result.url=source.GetAlternateTitle();
 		}
 	else if(website==StringDecoder.DecodeString(626474295))
 		{
 		    AltFileNamer source=new AltFileNamer(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.GetSubject();
+		    result.name=source.GetFileName();
+		    result.url=source.GetSubject();
 		}
 	else if(website==StringDecoder.DecodeString(626474190))
 		{
 		    TitleScraper source=new TitleScraper(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetArtist();
+		    result.name=source.GetTitle();
+		    result.url=source.GetArtist();
 		}
 	else if(website==StringDecoder.DecodeString(626474205))
 		{
 		    NameScraper source=new NameScraper(url);
-		    myArrary.name=source.GetName();
-		    myArrary.url=source.GetTrimmedName();
+		    result.name=source.GetName();
+		    result.url=source.GetTrimmedName();
 		}
 	else if(website==StringDecoder.DecodeString(626474222))
 		{
 		    DetailScraper source=new DetailScraper(url);
-		    myArrary.name=source.GetSummary();
-		    myArrary.url=source.GetDetailSummary();
+		    result.name=source.GetSummary();
+		    result.url=source.GetDetailSummary();
 		}
 	else if(website==StringDecoder.DecodeString(626474233))
 		{
 		    SourceFileNamer source=new SourceFileNamer(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.GetSubject();
+		    result.name=source.GetFileName();
+		    result.url=source.GetSubject();
 		}
 	else if(website==StringDecoder.DecodeString(626474133))
 		{
 		    SubjectFileNamer source=new SubjectFileNamer(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.GetSubject();
+		    result.name=source.GetFileName();
+		    result.url=source.GetSubject();
 		}
 	else if(website==StringDecoder.DecodeString(626474146))
 		{
 		    DescriptionFileNamer source=new DescriptionFileNamer(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.GetSubject();
+		    result.name=source.GetFileName();
+		    result.url=source.GetSubject();
 		}
 	else if(website==StringDecoder.DecodeString(626474172))
 		{
 		    NewsTitleFetcher source=new NewsTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetAlternateTitle();
+		    result.name=source.GetTitle();
+		    result.url=source.GetAlternateTitle();
 		}
 	else if(website==StringDecoder.DecodeString(626474056))
 		{
 		    GameTitleFetcher source=new GameTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626474078))
 		{
 		    SongTitleFetcher source=new SongTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626474088))
 		{
 		    ComicTitleFetcher source=new ComicTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else if(website==StringDecoder.DecodeString(626474105))
 		{
 		    TitleFileNamer source=new TitleFileNamer(url);
-		    myArrary.name=source.GetFileName();
-		    myArrary.url=source.GetSubject();
+		    result.name=source.GetFileName();
+		    result.url=source.GetSubject();
 		}
 	else if(website==StringDecoder.DecodeString(626474004))
 		{
 		    BookTitleFetcher source=new BookTitleFetcher(url);
-		    myArrary.name=source.GetTitle();
-		    myArrary.url=source.GetUrl();
+		    result.name=source.GetTitle();
+		    result.url=source.GetUrl();
 		}
 	else
 		{
 		    // Any key not listed above, including keys TestUrl can return that have no branch
 		    // here, ends up with ReleaseNameFetcher.
 		    ReleaseNameFetcher source=new ReleaseNameFetcher(url);
-		    myArrary.name=source.ExtractName();
-		    myArrary.url=source.ExtractFallbackName();
+		    result.name=source.ExtractName();
+		    result.url=source.ExtractFallbackName();
 		}
 
         }
         // enable depends only on url. A name found without a url still leaves enable false.
-        if (myArrary.url != String.Empty)
+        if (result.url != String.Empty)
         {
-            myArrary.enable = true;
+            result.enable = true;
         }
         // Runs after the unlock check. A locked instance, or an extractor that found no name,
         // still gets the default name, so callers cannot use name to tell these cases apart.
-        if (myArrary.name == String.Empty)
+        if (result.name == String.Empty)
         {
-            myArrary.name = StringDecoder.DecodeString(626474020);
+            result.name = StringDecoder.DecodeString(626474020);
         }
 
-        return myArrary;
+        return result;
 	}
 	/// <summary>
 	/// Same key to extractor dispatch as Download, but it returns only the name. It returns null
