@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Microsoft.Win32;
 using services;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -13,7 +12,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_AddList.xaml
 	/// 
-	public sealed partial class Window_AddList : System.Windows.Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_AddList : System.Windows.Window
 	{
 		private ListView targetList;
 
@@ -34,8 +33,8 @@ namespace _BRANELIA
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
 			DoubleAnimation animation = new DoubleAnimation();
-			animation.From = new double?(0.0);
-			animation.To = new double?(1.0);
+			animation.From = 0.0;
+			animation.To = 1.0;
 			animation.Duration = new Duration(TimeSpan.FromSeconds(0.5));
 			Storyboard storyboard = new Storyboard();
 			storyboard.Children.Add(animation);
@@ -62,8 +61,7 @@ namespace _BRANELIA
 				Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
 				saveFileDialog.FileName = fileName;
 				bool? result = saveFileDialog.ShowDialog();
-				bool accepted = result.GetValueOrDefault() && result != null;
-				if (accepted)
+				if (result == true)
 				{
 					ServerEntry item = new ServerEntry();
 					item.adres = url;

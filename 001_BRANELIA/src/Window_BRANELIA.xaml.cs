@@ -18,7 +18,7 @@ using System.Diagnostics;
 namespace _BRANELIA
 {
     /// <summary>
-    /// Logika interakcji dla klasy Window2HDD.xaml
+    /// Logika interakcji dla klasy Window_BRANELIA.xaml
     /// </summary>
     public sealed partial class MainWindow2 : Window
     {
@@ -74,7 +74,7 @@ namespace _BRANELIA
                 if (args[1].Trim() == "input")
                 {
                     //podstaw link
-                    txtUrl.Text = args[2].Trim().ToString().Replace("{plus}", "+");
+                    txtUrl.Text = args[2].Trim().Replace("{plus}", "+");
 
                     ProcessDownloadRequest(null, null);
 
@@ -300,9 +300,9 @@ namespace _BRANELIA
 
             if (RuntimeFlags.HasCache == false)
             {
-                int i_downloadProgress = txtUrl.Text.IndexOf("/file/");
+                int fileIndex = txtUrl.Text.IndexOf("/file/");
 
-                if (i_downloadProgress > 1000)
+                if (fileIndex > 1000)
                 {
                     Window_Download_Vimeo download = new Window_Download_Vimeo();
                     download.SourceUrl = txtUrl.Text;
@@ -318,9 +318,7 @@ namespace _BRANELIA
                     {
                         if (RuntimeFlags.Level < 5)
                         {
-                            Link.xlink download = new Link.xlink();
-
-                            download = link.Download(source, txtUrl.Text);
+                            Link.xlink download = link.Download(source, txtUrl.Text);
 
                             if (download.enable)
                             {
@@ -494,9 +492,7 @@ namespace _BRANELIA
         {
             if (lstResults.SelectedIndex >= 0)
             {
-                TransitSearch.Add se_add = new TransitSearch.Add();
-
-                se_add = ((TransitSearch.Add)lstResults.Items.GetItemAt(lstResults.SelectedIndex));
+                TransitSearch.Add se_add = (TransitSearch.Add)lstResults.Items.GetItemAt(lstResults.SelectedIndex);
 
                 Window_SE_Info win = new Window_SE_Info(ownerWindow, se_add.Nazwa, se_add.Adres, lstDownloadQueue);
                 win.Topmost = true;
@@ -568,15 +564,7 @@ namespace _BRANELIA
 
             if (!_is_work_se)
             {
-                Thread _se_run_th;
-                ThreadStart _se_run = null;
-
-                if (_se_run == null)
-                {
-                    _se_run = new ThreadStart(se_run_start);
-                }
-
-                _se_run_th = new Thread(_se_run);
+                Thread _se_run_th = new Thread(se_run_start);
 
                 _se_run_th.Start();
 
@@ -591,17 +579,15 @@ namespace _BRANELIA
            
         }
 
-        private void se_run(ListView _lv_list)
+        private void se_run(ListView lv_list)
         {
-            ListView lv_list = _lv_list;
 
             Link serv = new Link("not");
             ServerEntry[] items = Dispatcher.Invoke(() => lv_list.Items.Cast<ServerEntry>().ToArray());
             
             for (int i = 0; i < items.Length; i++)
             {
-                ServerEntry item = new ServerEntry();
-                item = items[i];
+                ServerEntry item = items[i];
 
                 if (item.Status == "oczekiwanie" && Dispatcher.Invoke(() => lv_list.Items.Contains(item)))
                 {
@@ -610,9 +596,7 @@ namespace _BRANELIA
                     if (adr != null)
                     {
 
-                         services.Link.xlink download = new services.Link.xlink();
-
-                         download = serv.Download(adr, item.adres);
+                         services.Link.xlink download = serv.Download(adr, item.adres);
 
 
                         if (download.enable)
@@ -698,8 +682,7 @@ namespace _BRANELIA
 
                 for (int i = 0; i < lstDownloadQueue.Items.Count; i++)
                 {
-                    ServerEntry item = new ServerEntry();
-                    item = (ServerEntry)lstDownloadQueue.Items[i];
+                    ServerEntry item = (ServerEntry)lstDownloadQueue.Items[i];
 
 
                     text = text + item.Name + "|" + item.adres + "\r\n";
@@ -788,8 +771,8 @@ namespace _BRANELIA
 
                     ExportOptions item = new ExportOptions();
                     item.Status = "oczekiwanie";
-                    item.Name = ofd.SafeFileNames.GetValue(i).ToString();
-                    item.Path = ofd.FileNames.GetValue(i).ToString();
+                    item.Name = ofd.SafeFileNames[i];
+                    item.Path = ofd.FileNames[i];
                     item.format = cmbFormat.SelectedIndex.ToString();
 
                     if (cmbResolution.Text != "oryginał")
@@ -825,13 +808,7 @@ namespace _BRANELIA
         {
             if (!_is_work_convert)
             {
-                Thread _convert_th;
-                ThreadStart _convert = null;
-                if (_convert == null)
-                {
-                    _convert = new ThreadStart(convert_list_start);
-                }
-                _convert_th = new Thread(_convert);
+                Thread _convert_th = new Thread(convert_list_start);
                 _convert_th.Start();
 
                 _is_work_convert = true;
@@ -848,15 +825,13 @@ namespace _BRANELIA
         }
         
 
-        private void convert_list(ListView _list)
+        private void convert_list(ListView list)
         {
-            ListView list = _list;
             ExportOptions[] items = Dispatcher.Invoke(() => list.Items.Cast<ExportOptions>().ToArray());
 
             for (int i = 0; i < items.Length; i++)
             {
-                ExportOptions item = new ExportOptions();
-                item = items[i];
+                ExportOptions item = items[i];
 
                 if (item.Status == "oczekiwanie" && Dispatcher.Invoke(() => list.Items.Contains(item)))
                 {

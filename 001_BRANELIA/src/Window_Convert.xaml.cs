@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
 using services;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -12,7 +11,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_Convert.xaml
 	/// 
-	public sealed partial class Window_Convert : Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_Convert : Window
 	{
 		private Thread conversionThread;
 
@@ -46,8 +45,7 @@ namespace _BRANELIA
 			this.openFileDialog.DefaultExt = StringDecoder.Decode(-1522429611);
 			this.openFileDialog.Filter = StringDecoder.Decode(-1522426078);
 			bool? result = this.openFileDialog.ShowDialog();
-			bool accepted = result.GetValueOrDefault() && result != null;
-			if (accepted)
+			if (result == true)
 			{
 				this.fileNameLabel.Content = this.openFileDialog.SafeFileName;
 				base.Title = this.openFileDialog.FileName;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -15,7 +14,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_Download.xaml
 	/// 
-	public sealed partial class Window_Download : Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_Download : Window
 	{
 		private bool cancelRequested = false;
 
@@ -67,8 +66,7 @@ namespace _BRANELIA
 			saveFileDialog.DefaultExt = StringDecoder.Decode(-1522429611);
 			saveFileDialog.Filter = StringDecoder.Decode(-1522429665);
 			bool? result = saveFileDialog.ShowDialog();
-			bool accepted = result.GetValueOrDefault() && result != null;
-			if (accepted)
+			if (result == true)
 			{
 				this.targetPath = saveFileDialog.FileName;
 				// The timer is left disabled here. DownloadFile enables it once the output file is

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -15,7 +14,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_Download_Vimeo.xaml
 	/// 
-	public sealed partial class Window_Download_Vimeo : Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_Download_Vimeo : Window
 	{
 		/// <summary>
 		/// DownloadFile sets this however it ends. The speed timer watches it to close the window.
@@ -56,8 +55,7 @@ namespace _BRANELIA
 			saveFileDialog.DefaultExt = StringDecoder.Decode(-1522429611);
 			saveFileDialog.Filter = StringDecoder.Decode(-1522429665);
 			bool? result = saveFileDialog.ShowDialog();
-			bool accepted = result.GetValueOrDefault() && result != null;
-			if (accepted)
+			if (result == true)
 			{
 				this.targetPath = saveFileDialog.FileName;
 				this.speedTimer = new System.Timers.Timer(1000.0);

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -10,7 +9,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_Info.xaml
 	/// 
-	public sealed partial class Window_Info : Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_Info : Window
 	{
 		/// <summary>
 		/// Topmost keeps the message above its opener, such as the add-link window, which closes
@@ -30,8 +29,8 @@ namespace _BRANELIA
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
 			DoubleAnimation animation = new DoubleAnimation();
-			animation.From = new double?(0.0);
-			animation.To = new double?(1.0);
+			animation.From = 0.0;
+			animation.To = 1.0;
 			animation.Duration = new Duration(TimeSpan.FromSeconds(0.5));
 			Storyboard storyboard = new Storyboard();
 			storyboard.Children.Add(animation);

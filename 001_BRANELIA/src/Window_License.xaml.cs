@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Input;
-using _BRANELIA;
 
 
 namespace _BRANELIA
@@ -8,7 +7,7 @@ namespace _BRANELIA
 	///
 	/// Interaction logic for Window_License.xaml
 	/// 
-	public sealed partial class Window_License : Window, System.Windows.Markup.IComponentConnector
+	public sealed partial class Window_License : Window
 	{
 		public Window_License()
 		{
