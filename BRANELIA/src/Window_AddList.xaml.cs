@@ -54,8 +54,7 @@ namespace _BRANELIA
 			Link link = new Link(StringDecoder.Decode(-1522427316));
 			// A non-null result from TestUrl marks the address as usable. It is asked again below
 			// to get the value FileName needs.
-			bool isValid = link.TestUrl(url) != null;
-			if (isValid)
+			if (link.TestUrl(url) != null)
 			{
 				string fileName = link.FileName(link.TestUrl(url), url);
 				Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();

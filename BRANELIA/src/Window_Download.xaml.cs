@@ -94,8 +94,7 @@ namespace _BRANELIA
 		{
 			try
 			{
-				bool hasData = this.fileStream.Length > 0L;
-				if (hasData)
+				if (this.fileStream.Length > 0L)
 				{
 					int speed = Convert.ToInt32(this.fileStream.Length / 1024L) - this.lastKilobytes;
 					this.lastKilobytes = Convert.ToInt32(this.fileStream.Length / 1024L);
@@ -164,8 +163,7 @@ namespace _BRANELIA
 							this.fileStream.Length,
 							length
 						});
-						bool cancelled = this.cancelRequested;
-						if (cancelled)
+						if (this.cancelRequested)
 						{
 							this.speedTimer.Enabled = false;
 							this.speedTimer.Dispose();
@@ -189,13 +187,11 @@ namespace _BRANELIA
 				// This runs whether the copy finished, was cancelled or failed. Each stream is
 				// closed only if it was opened, and the window is always closed on the UI thread.
 				this.cancelRequested = true;
-				bool hasFile = this.fileStream != null;
-				if (hasFile)
+				if (this.fileStream != null)
 				{
 					this.fileStream.Close();
 				}
-				bool hasSource = this.sourceStream != null;
-				if (hasSource)
+				if (this.sourceStream != null)
 				{
 					this.sourceStream.Close();
 				}

@@ -85,8 +85,7 @@ namespace _BRANELIA
 			{
 				status
 			});
-			bool finished = this.downloadFinished;
-			if (finished)
+			if (this.downloadFinished)
 			{
 				this.speedTimer.Enabled = false;
 				Window_Download_Vimeo.CancelDelegate method2 = new Window_Download_Vimeo.CancelDelegate(this.CancelButton_Click);
@@ -170,8 +169,7 @@ namespace _BRANELIA
 				end = page.IndexOf(StringDecoder.Decode(-1522429734), start);
 				length = end - start;
 				// The third value decides which of two fixed suffixes ends the address.
-				bool isMatch = page.Substring(start, length) == StringDecoder.Decode(-1522429784);
-				if (isMatch)
+				if (page.Substring(start, length) == StringDecoder.Decode(-1522429784))
 				{
 					videoUrl += StringDecoder.Decode(-1522429776);
 				}
